@@ -1,0 +1,6 @@
+namespace SwipeableView {
+	/// <summary>
+	/// Shorthand for cards that need no shared context.
+	/// </summary>
+	public class UISwipeableCard<TData> : UISwipeableCard<TData, SwipeableViewNullContext> {}
+}
