@@ -56,6 +56,6 @@ public class ButtonManager : MonoBehaviour
 
     public void ActiveFade()
     {
-
+        ScreenFader.Instance.FadeIn();
     }
 }

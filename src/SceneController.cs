@@ -65,6 +65,8 @@ public class SceneController : MonoBehaviour
 
         yield return SceneManager.LoadSceneAsync(_sceneData.SceneName, _sceneData.LoadType);
 
+        _sceneData.OnSceneLoaded.Invoke();
+
         m_Transitioning = false;
 
     }

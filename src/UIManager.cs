@@ -64,6 +64,7 @@ public class UIManager : MonoBehaviour
         EventManager.StartListening("OnCardSwiped", OnCardSwiped);
         EventManager.StartListening<Stage>("OnThrowNextStage", OnStartStage);
         EventManager.StartListening ("OnTutorialRequested", StartTutorial);
+        EventManager.StartListening ("OnPauseGame", StartPause);
     }
 
     private void OnDisable()
@@ -72,6 +73,7 @@ public class UIManager : MonoBehaviour
         EventManager.StopListening("OnCardSwiped", OnCardSwiped);
         EventManager.StopListening<Stage>("OnThrowNextStage", OnStartStage);
         EventManager.StopListening ("OnTutorialRequested", StartTutorial);
+        EventManager.StopListening ("OnPauseGame", StartPause);
     }
     public void CreateCard(int cardLenght)
     {
@@ -175,5 +177,16 @@ public class UIManager : MonoBehaviour
         }
 
         m_tutorialScreen.SetActive(true);
+    }
+
+    private void StartPause()
+    {
+        if (m_pauseScreen == null)
+        {
+            Debug.LogWarning("[UIManager](StartPause): No pause screen gameobject found!");
+            return;
+        }
+
+        m_pauseScreen.SetActive(true);
     }
 }
