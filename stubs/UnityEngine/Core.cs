@@ -141,7 +141,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Not engine API: the host calls it to run one frame (pending Starts, then one step of each
-        /// running coroutine). Returns how many coroutines are still running.
+        /// running coroutine). Returns how many Starts and coroutines are still pending.
         /// </summary>
         public static int RunFrame()
         {
@@ -155,7 +155,7 @@ namespace UnityEngine
                 if (r.Key == null || !r.Value.MoveNext()) s_routines.Remove(r);
             }
             s_routines.RemoveAll(r => r.Key == null);
-            return s_routines.Count;
+            return s_routines.Count + s_starting.Count;
         }
     }
 
