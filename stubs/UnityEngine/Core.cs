@@ -127,9 +127,7 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component { }
-
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         internal static readonly Queue<MonoBehaviour> s_starting = new Queue<MonoBehaviour>();
         static readonly List<KeyValuePair<MonoBehaviour, IEnumerator>> s_routines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
@@ -181,7 +179,7 @@ namespace UnityEngine
     public class AudioClip : Object { }
     public class Sprite : Object { }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1;
@@ -194,10 +192,7 @@ namespace UnityEngine
         public void Stop() { isPlaying = false; }
     }
 
-    public class AsyncOperation
-    {
-        public bool isDone { get { return true; } }
-    }
+    public class AsyncOperation { }
 
     public static class Time
     {
