@@ -15,7 +15,7 @@ public class JobTests
 {
     static string Play(params string[] commands)
     {
-        var screen = Host.Start(Path.Combine(AppContext.BaseDirectory, "stages.json"));
+        var screen = Host.Start(Host.ShippedStages);
         foreach (var command in commands) screen = Host.Do(command);
         return screen;
     }

@@ -6,9 +6,13 @@ using Xunit;
 // The rules that the jobs rest on.
 public class RuleTests
 {
+    static RuleTests()
+    {
+        Host.Start(Host.ShippedStages);
+    }
+
     static CardCharacter Suspect(string name)
     {
-        Host.Start(Path.Combine(AppContext.BaseDirectory, "stages.json"));
         return Host.Stages[0].Characters.List.Find(c => c.Name == name);
     }
 
