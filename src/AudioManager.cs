@@ -79,8 +79,7 @@ public class AudioManager : MonoBehaviour
         else
             audioS.Play();
 
-        if (loop)
-            audioS.loop = loop;
+        audioS.loop = loop;
     }
 
     /// <summary>
