@@ -22,16 +22,16 @@ public class GameModeTinder : GameMode
 
     public override void Enable()
     {
-        EventManager.StartListening<bool>("OnCardKilled", OnCardKill);
-        EventManager.StartListening<Stage>("OnThrowNextStage", StartGameMode);
+        EventManager.StartListening<bool>(Globals.Event.CardKilled, OnCardKill);
+        EventManager.StartListening<Stage>(Globals.Event.NextStage, StartGameMode);
         culpritKilled = false;
         MissLeft = 1000;
     }
 
     public override void Disable()
     {
-        EventManager.StopListening<bool>("OnCardKilled", OnCardKill);
-        EventManager.StopListening<Stage>("OnThrowNextStage", StartGameMode);
+        EventManager.StopListening<bool>(Globals.Event.CardKilled, OnCardKill);
+        EventManager.StopListening<Stage>(Globals.Event.NextStage, StartGameMode);
     }
 
     private void OnCardKill(bool isCulprit)

@@ -16,9 +16,6 @@ public class Globals{
 	public class Event {
 	    public const string StartGame = "OnStartGame";
         public const string PauseGame = "OnPauseGame";
-        /// <summary>
-        /// The constant name and its string differ, so listeners must match on the string value.
-        /// </summary>
         public const string NextStage = "OnThrowNextStage";
 		public const string GameWin = "OnGameWin";
 		public const string GameOver = "OnGameOver";

@@ -6,12 +6,12 @@ public class StageManager : MonoBehaviour
 
     private void OnEnable()
     {
-        EventManager.StartListening<Stage>("OnThrowNextStage", GetNewStage);
+        EventManager.StartListening<Stage>(Globals.Event.NextStage, GetNewStage);
     }
 
     private void OnDisable()
     {
-        EventManager.StopListening<Stage>("OnThrowNextStage", GetNewStage);
+        EventManager.StopListening<Stage>(Globals.Event.NextStage, GetNewStage);
     }
     public void GetNewStage(Stage stage)
     {
@@ -75,6 +75,6 @@ public class StageManager : MonoBehaviour
         UIManager.Instance.CreateCard(m_currentStage.NumbersOfInnocents + 1);
 
         // Raised only after all card data has been built.
-        EventManager.TriggerEvent("OnStartGame");
+        EventManager.TriggerEvent(Globals.Event.StartGame);
     }
 }

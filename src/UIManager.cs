@@ -60,20 +60,20 @@ public class UIManager : MonoBehaviour
     {
         // Each subscription must match the StopListening call in OnDisable, with the same event
         // name, type argument and handler.
-        EventManager.StartListening<bool>("OnCardKilled", OnCardKill);
-        EventManager.StartListening("OnCardSwiped", OnCardSwiped);
-        EventManager.StartListening<Stage>("OnThrowNextStage", OnStartStage);
-        EventManager.StartListening ("OnTutorialRequested", StartTutorial);
-        EventManager.StartListening ("OnPauseGame", StartPause);
+        EventManager.StartListening<bool>(Globals.Event.CardKilled, OnCardKill);
+        EventManager.StartListening(Globals.Event.CardSwiped, OnCardSwiped);
+        EventManager.StartListening<Stage>(Globals.Event.NextStage, OnStartStage);
+        EventManager.StartListening (Globals.Event.StartTutorial, StartTutorial);
+        EventManager.StartListening (Globals.Event.PauseGame, StartPause);
     }
 
     private void OnDisable()
     {
-        EventManager.StopListening<bool>("OnCardKilled", OnCardKill);
-        EventManager.StopListening("OnCardSwiped", OnCardSwiped);
-        EventManager.StopListening<Stage>("OnThrowNextStage", OnStartStage);
-        EventManager.StopListening ("OnTutorialRequested", StartTutorial);
-        EventManager.StopListening ("OnPauseGame", StartPause);
+        EventManager.StopListening<bool>(Globals.Event.CardKilled, OnCardKill);
+        EventManager.StopListening(Globals.Event.CardSwiped, OnCardSwiped);
+        EventManager.StopListening<Stage>(Globals.Event.NextStage, OnStartStage);
+        EventManager.StopListening (Globals.Event.StartTutorial, StartTutorial);
+        EventManager.StopListening (Globals.Event.PauseGame, StartPause);
     }
     public void CreateCard(int cardLenght)
     {

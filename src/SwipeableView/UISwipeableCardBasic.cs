@@ -94,7 +94,7 @@ namespace SwipeableView
 			// The integer Random.Range excludes its upper bound, so the index runs from 0 to
 			// Length-1. An empty clip array would throw here.
 			AudioManager.Instance.PlayAudio("CardSound",m_AudioOut[UnityEngine.Random.Range(0,m_AudioOut.Length)]);
-			EventManager.TriggerEvent("OnCardSwiped");
+			EventManager.TriggerEvent(Globals.Event.CardSwiped);
 			base.AutoSwipeToLeft (from);
 		}
 
@@ -115,7 +115,7 @@ namespace SwipeableView
 				// IsDeath must be set before UpdateContent so the refresh shows the death panel.
 				m_data.IsDeath = true;
 				// Sends the IsCulprit value cached by the last UpdateContent.
-				EventManager.TriggerEvent("OnCardKilled",m_isCulprit);
+				EventManager.TriggerEvent(Globals.Event.CardKilled,m_isCulprit);
 				UpdateContent(m_data);
 				// IsDeath is now true, so this EndSwipe no longer takes the right-swipe branch.
 				EndSwipe();
