@@ -89,8 +89,7 @@ public class AudioManager : MonoBehaviour
     {
         if (activeAudioSources.ContainsKey(audioSourceId))
         {
-            var audioS = activeAudioSources[audioSourceId];
-            audioS.Stop();
+            activeAudioSources[audioSourceId].Stop();
         }
 
     }
